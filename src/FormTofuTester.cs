@@ -184,17 +184,13 @@ namespace TofuTester
 		}
 
 		private void textBoxResult_KeyPress(object sender, KeyPressEventArgs e) {
-			char kc = e.KeyChar;
-			
-			if ( kc == 0x1) {
+			if ( e.KeyChar == 0x1) {
 				textBoxResult.SelectAll(); //Ctl+Aで全選択
 			}
 		}
 
 		private void textBoxInput_KeyPress(object sender, KeyPressEventArgs e) {
-			char kc = e.KeyChar;
-			
-			if ( kc == 0x1) {
+			if ( e.KeyChar == 0x1) {
 				textBoxInput.SelectAll(); //Ctl+Aで全選択
 			}
 		}
