@@ -196,11 +196,11 @@ namespace TofuTester
 		}
 
 		private void buttonLarger_Click(object sender, System.EventArgs e) {
-            textBoxResult.Font = new Font("MS UI Gothic",  14, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(128)));
+            textBoxResult.Font = new Font("MS UI Gothic",  14, FontStyle.Regular, GraphicsUnit.Point, 128);
 		}
 
 		private void buttonSmaller_Click(object sender, System.EventArgs e) {
-            textBoxResult.Font = new Font("MS UI Gothic",  9.75F, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(128)));
+            textBoxResult.Font = new Font("MS UI Gothic",  9.75F, FontStyle.Regular, GraphicsUnit.Point, 128);
 		}
 
         private void InitializeComponent()
